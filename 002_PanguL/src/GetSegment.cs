@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using PanGu;
+
+namespace PanguL
+{
+    public class GetSegment
+    {
+        /// <summary>
+        /// Call once before Fire; returning this lets construction and initialization chain in one
+        /// expression.
+        /// </summary>
+        public GetSegment init()
+        {
+            PanGu.Segment.Init();
+            return this;
+        }
+        public List<string> Fire(string Original)
+        {
+
+            // Each call creates its own Segment, and the list keeps the engine's token order.
+            var tokens=new Segment().DoSegment(Original);
+            List<string> t = new List<string>();
+            foreach(var wordi in tokens)
+            {
+                t.Add(wordi.ToString());
+            }
+            return t;
+        }
+    }
+}
