@@ -53,7 +53,7 @@ namespace CalledBrowserUpdate
             catch {}
         }
         //启动替换操作
-        private void StartF(string src, string dst)
+        private void ReplaceFile(string src, string dst)
         {
             if (File.Exists(src))
             {
@@ -127,13 +127,13 @@ namespace CalledBrowserUpdate
                     Sleep(2000);
 
                     //替换文件
-                    foreach (var kmp in cls.dic)
+                    foreach (var kvp in cls.dic)
                     {
                         // Every key other than the three reserved ones is a source path, and its
                         // value is the destination path.
-                        if (!kmp.Key.Equals("zipfile") && !kmp.Key.Equals("runingExe") && !kmp.Key.Equals("mainExe"))
+                        if (!kvp.Key.Equals("zipfile") && !kvp.Key.Equals("runingExe") && !kvp.Key.Equals("mainExe"))
                         {
-                            StartF(kmp.Key, kmp.Value.ToString());
+                            ReplaceFile(kvp.Key, kvp.Value.ToString());
                         }
                     }
 
