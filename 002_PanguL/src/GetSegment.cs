@@ -19,12 +19,12 @@ namespace PanguL
 
             // Each call creates its own Segment, and the list keeps the engine's token order.
             var tokens=new Segment().DoSegment(Original);
-            List<string> t = new List<string>();
-            foreach(var wordi in tokens)
+            List<string> words = new List<string>();
+            foreach(var word in tokens)
             {
-                t.Add(wordi.ToString());
+                words.Add(word.ToString());
             }
-            return t;
+            return words;
         }
     }
 }
